@@ -44,7 +44,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName)
         {
-            foreach (MonoBehaviour component in components.ToArray())
+            foreach (MonoBehaviour component in components)
             {
                 Call(component, methodName);
             }
@@ -63,7 +63,7 @@ namespace UnityEngine
     public static class Input
     {
         // The key that went down in the current frame.
-        public static KeyCode keyDown = KeyCode.None;
+        public static KeyCode keyDown;
 
         public static bool GetKeyDown(KeyCode key)
         {
